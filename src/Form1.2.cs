@@ -60,9 +60,9 @@ namespace STEP
                 try
                 {
 
-                    // Convert.ToUInt16 throws on an empty or non-numeric baud rate. That exception
+                    // Convert.ToInt32 throws on an empty or non-numeric baud rate. That exception
                     // lands in the catch below and is reported as a port that could not be opened.
-                    ModbusCom.CommConect("ModbusRTU", null, portname, Convert.ToUInt16(ComBaudRate.Text));
+                    ModbusCom.CommConect("ModbusRTU", null, portname, Convert.ToInt32(ComBaudRate.Text));
                 }
                 catch
                 {
