@@ -1246,6 +1246,8 @@ namespace STEP
             DialogResult dr = MessageBox.Show("你确定要关闭吗！", "提示信息", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
             if (dr == DialogResult.OK)
             {
+                // A box that failed validation has already cancelled the close; OK closes anyway.
+                e.Cancel = false;
                 // The UI timer is stopped first so that no tick touches the link while it is being
                 // shut down.
                 timer.Stop();
