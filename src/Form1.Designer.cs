@@ -1271,7 +1271,7 @@ namespace STEP
             this.dataGridSetting.RowHeadersVisible = false;
             this.dataGridSetting.RowTemplate.Height = 23;
             this.dataGridSetting.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridSetting_CellEnter);
-            this.dataGridSetting.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridSetting_CellValidated);
+            this.dataGridSetting.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridSetting_CellValidated);
             this.dataGridSetting.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dataGridSetting_EditingControlShowing);
             // 
             // Column1
