@@ -984,7 +984,7 @@ namespace STEP
 
         private void dataGridSetting_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            if (dataGridSetting.CurrentCell.ColumnIndex == 3)   //数值列
+            if (dataGridSetting.CurrentCell.ColumnIndex == 4)   //数值列
             {
                 // Removing before adding keeps numinput attached once, because the same editing
                 // control can be shown again for later cells.
