@@ -139,7 +139,7 @@ namespace STEP
             this.button17 = new System.Windows.Forms.Button();
             this.button18 = new System.Windows.Forms.Button();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
-            this.MCdataView = new System.Windows.Forms.DataGridView();
+            this.MCdataView = new STEP.MCDataGridView();
             this.Column7 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column8 = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.Column9 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -1760,7 +1760,7 @@ namespace STEP
         private System.Windows.Forms.Button button17;
         private System.Windows.Forms.Button button18;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
-        private System.Windows.Forms.DataGridView MCdataView;
+        private STEP.MCDataGridView MCdataView;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column7;
         private System.Windows.Forms.DataGridViewComboBoxColumn Column8;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column9;
