@@ -434,7 +434,7 @@ namespace STEP
 
         public void dgvCopy(DataGridView dgv)
         {
-            if (dgv.GetCellCount(DataGridViewElementStates.Selected) > 0)
+            if (dgv.SelectedCells.Count > 0)
             {
                 try
                 {
