@@ -159,11 +159,6 @@ namespace Drive
             int word = (frame[4] << 8) | frame[5];
             if (function == 3)
             {
-                if (word < 1 || word > 125 || start + word > 65536)
-                {
-                    Reply(new byte[] { frame[0], 0x83, (byte)(start + word > 65536 ? 2 : 3) });
-                    return;
-                }
                 byte[] reply = new byte[3 + 2 * word];
                 reply[0] = frame[0];
                 reply[1] = 3;
@@ -183,11 +178,6 @@ namespace Drive
             }
             else
             {
-                if (word < 1 || word > 123 || frame[6] != 2 * word || start + word > 65536)
-                {
-                    Reply(new byte[] { frame[0], 0x90, (byte)(start + word > 65536 ? 2 : 3) });
-                    return;
-                }
                 for (int i = 0; i < word; i++)
                 {
                     Write(start + i, (ushort)((frame[7 + 2 * i] << 8) | frame[8 + 2 * i]));

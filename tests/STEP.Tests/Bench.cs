@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -46,7 +47,7 @@ namespace STEP.Tests
     {
         public readonly DriveServer Drive;
         public readonly Form1 Form;
-        public readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
+        public readonly List<string> Messages = new List<string>();
         public DialogResult Reply = DialogResult.OK;
         public string FileName;
         readonly Thread serving;
@@ -161,7 +162,7 @@ namespace STEP.Tests
             }
         }
 
-        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        static IEnumerable<Control> All(Control parent)
         {
             foreach (Control c in parent.Controls)
             {
