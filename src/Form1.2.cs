@@ -1207,6 +1207,13 @@ namespace STEP
                             MessageBox.Show("未找到设备，请检查设备型号、站点号及波特率是否正确！");
                         }
                     }
+                    else
+                    {
+                        ModbusCom.CommDisconnect();
+                        Cursor.Current = Cursors.Default;
+                        progressBar1.Value = 0;
+                        MessageBox.Show("未找到设备，请检查设备型号、站点号及波特率是否正确！");
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -106,7 +106,7 @@ namespace STEP.Tests
         }
 
         [Fact]
-        public void ConnectRefusesAnotherModelAndAPortThatCannotOpen()
+        public void ConnectRefusesAnotherModelOrStationAndAPortThatCannotOpen()
         {
             using (Bench b = new Bench(1, 1116))
             {
@@ -114,6 +114,13 @@ namespace STEP.Tests
                 Assert.Equal(new[] { "未找到设备，请检查设备型号、站点号及波特率是否正确！" }, b.Messages);
                 Assert.Equal("设备未连接", b.Get<Label>("label73").Text);
                 Assert.DoesNotContain("write", b.Writes);
+
+                b.Drive.Registers[150] = 70;
+                b.Drive.Registers[298] = 5;
+                b.Connect();
+                Assert.Equal(2, b.Messages.Count(m => m == "未找到设备，请检查设备型号、站点号及波特率是否正确！"));
+                Assert.False(((STEP_Modbus_LIB.STEP_Modbus)b.Field("ModbusCom")).GetComStatus());
+                Assert.Equal(0, b.Get<ProgressBar>("progressBar1").Value);
 
                 b.Get<ComboBox>("SerialportNO").Text = "/tmp/stepTestNoSuchPort";
                 b.Click("ConnectButton");
