@@ -153,7 +153,7 @@ namespace STEP
                 // If either file is missing or unreadable the exception is swallowed and the form
                 // keeps its designer defaults.
                 FileStream fs = new FileStream(logoPath, FileMode.Open, FileAccess.Read);
-                Image img = Image.FromStream(fs);
+                Image img = new Bitmap(Image.FromStream(fs));
                 LOGOBox.Image = img;
                 // The stream is closed after the image is built, and is left open if FromStream
                 // throws.
