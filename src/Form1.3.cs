@@ -479,7 +479,10 @@ namespace STEP
                 }
                 // The same number of blank rows is appended as were selected, so the grid keeps
                 // its fixed row count.
-                dgv.Rows.Add(i);
+                if (i > 0)
+                {
+                    dgv.Rows.Add(i);
+                }
                 for (i = 0; i < dgv.Rows.Count; i++)
                 {
                     dgv.Rows[i].HeaderCell.Value = i.ToString();
@@ -994,7 +997,6 @@ namespace STEP
 
             // The encoded words are written in blocks of at most 16 registers starting at 0x400.
             // For example, 5 words go out as a single block.
-            ushort[] num = new ushort[0x10];
             int y = 0;
             while (y < index)
             {
@@ -1003,6 +1005,7 @@ namespace STEP
                 {
                     x = 16;
                 }
+                ushort[] num = new ushort[x];
                 Array.Copy(MultiControlData, y, num, 0, x);
                 try
                 {
@@ -1171,7 +1174,7 @@ namespace STEP
 
         private void button30_Click(object sender, EventArgs e)
         {
-            FileStream fstream;
+            FileStream fstream = null;
             SaveFileDialog file = new SaveFileDialog();
             file.Filter = "dat文件|*.dat";
             file.FilterIndex = 1;
@@ -1179,36 +1182,50 @@ namespace STEP
             if (file.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 string str = file.FileName.ToString();
-                fstream = new FileStream(str, FileMode.Create);
-                // gb2312 is used so that import reads the function names back unchanged.
-                StreamWriter writer = new StreamWriter(fstream, Encoding.GetEncoding("gb2312"));
-                // Every row is written as six tab-separated fields. Columns 0 to 4 are each
-                // followed by a tab, column 5 has no trailing tab, and each line ends in '\n'. An
-                // empty cell becomes an empty field, and six fields is the limit that import
-                // accepts.
-                for (int i = 0; i < Multimaxcount; i++)
+                try
                 {
-                    string str1 = null;
-                    for (int j = 0; j < 5; j++)
+                    fstream = new FileStream(str, FileMode.Create);
+                    // gb2312 is used so that import reads the function names back unchanged.
+                    StreamWriter writer = new StreamWriter(fstream, Encoding.GetEncoding("gb2312"));
+                    // Every row is written as six tab-separated fields. Columns 0 to 4 are each
+                    // followed by a tab, column 5 has no trailing tab, and each line ends in
+                    // '\n'. An empty cell becomes an empty field, and six fields is the limit that
+                    // import accepts.
+                    for (int i = 0; i < Multimaxcount; i++)
                     {
-                        if (MCdataView.Rows[i].Cells[j].Value == null)
+                        string str1 = null;
+                        for (int j = 0; j < 5; j++)
                         {
-                            str1 = str1 + '\t';
+                            if (MCdataView.Rows[i].Cells[j].Value == null)
+                            {
+                                str1 = str1 + '\t';
+                            }
+                            else
+                            {
+                                str1 = str1 + MCdataView.Rows[i].Cells[j].Value.ToString() + '\t';
+                            }
                         }
-                        else
+                        if (MCdataView.Rows[i].Cells[5].Value != null)
                         {
-                            str1 = str1 + MCdataView.Rows[i].Cells[j].Value.ToString() + '\t';
+                            str1 += MCdataView.Rows[i].Cells[5].Value.ToString();
                         }
+                        str1 = str1 + '\n';
+                        writer.Write(str1);
                     }
-                    if (MCdataView.Rows[i].Cells[5].Value != null)
-                    {
-                        str1 += MCdataView.Rows[i].Cells[5].Value.ToString();
-                    }
-                    str1 = str1 + '\n';
-                    writer.Write(str1);
+                    writer.Flush();
+                    writer.Close();
                 }
-                writer.Flush();
-                writer.Close();
+                catch
+                {
+                    MessageBox.Show("数据导出失败！");
+                }
+                finally
+                {
+                    if (fstream != null)
+                    {
+                        fstream.Close();
+                    }
+                }
             }
         }
 
