@@ -1376,7 +1376,7 @@ namespace STEP
             this.MCdataView.RowHeadersWidth = 60;
             this.MCdataView.RowTemplate.Height = 23;
             this.MCdataView.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.MCdataView_CellEndEdit);
-            this.MCdataView.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.Form1_MouseUp);
+            this.MCdataView.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.MCdataView_CellMouseUp);
             // 
             // Column7
             // 
@@ -1577,14 +1577,14 @@ namespace STEP
             this.insertToolStripMenuItem.Name = "insertToolStripMenuItem";
             this.insertToolStripMenuItem.Size = new System.Drawing.Size(136, 22);
             this.insertToolStripMenuItem.Text = "插入";
-            this.insertToolStripMenuItem.Click += new System.EventHandler(this.dgvInsert);
+            this.insertToolStripMenuItem.Click += new System.EventHandler(this.insert_Click);
             // 
             // insertCopyToolStripMenuItem
             // 
             this.insertCopyToolStripMenuItem.Name = "insertCopyToolStripMenuItem";
             this.insertCopyToolStripMenuItem.Size = new System.Drawing.Size(136, 22);
             this.insertCopyToolStripMenuItem.Text = "插入复制";
-            this.insertCopyToolStripMenuItem.Click += new System.EventHandler(this.dgvInsertCopy);
+            this.insertCopyToolStripMenuItem.Click += new System.EventHandler(this.insertCopy_Click);
             // 
             // timer
             // 

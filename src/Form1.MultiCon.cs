@@ -280,7 +280,7 @@ namespace STEP
             MCdataUpdate();
         }
 
-        private void Form1_MouseUp(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
+        private void MCdataView_CellMouseUp(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Right)
             {
@@ -420,13 +420,13 @@ namespace STEP
             MCdataUpdate();
         }
 
-        private void dgvInsert(object sender, EventArgs e)
+        private void insert_Click(object sender, EventArgs e)
         {
             dgvInsert(MCdataView);
             MCdataUpdate();
         }
 
-        private void dgvInsertCopy(object sender, EventArgs e)
+        private void insertCopy_Click(object sender, EventArgs e)
         {
             dgvInsertCopy(MCdataView);
             MCdataUpdate();
