@@ -123,16 +123,16 @@ namespace STEP
         /// </summary>
         private void timerserch_Tick(object sender, EventArgs e)
         {
-            UInt16[] regString;
+            UInt16[] registers;
             timerserch.Stop();
             try
             {
                 // A station is taken as present only if register 298 echoes its own address.
                 // Register 150 then supplies its device code.
-                regString = ModbusCom.ReadHoldingRegisters(addrstart, 298, 1);
-                if (regString[0] == addrstart)//一个设备存在
+                registers = ModbusCom.ReadHoldingRegisters(addrstart, 298, 1);
+                if (registers[0] == addrstart)//一个设备存在
                 {
-                    regString = ModbusCom.ReadHoldingRegisters(addrstart, 150, 1);
+                    registers = ModbusCom.ReadHoldingRegisters(addrstart, 150, 1);
                     // With checkBox1 ticked, the model selection follows the code found on the
                     // bus. Changing DeviceID fires its handler, which reloads CurrentDeviceCode
                     // before the comparison below.
@@ -140,7 +140,7 @@ namespace STEP
                     {
                         for (UInt16 i = 0; i < DeviceCode.Length; i++)
                         {
-                            if (DeviceCode[i] == regString[0])
+                            if (DeviceCode[i] == registers[0])
                             {
                                 DeviceID.SelectedIndex = i;
                                 break;
@@ -149,7 +149,7 @@ namespace STEP
                     }
                     // A station counts as found only if its code matches the selected model. A
                     // station of another model is skipped and the scan continues.
-                    if (regString[0] == Deviceinfo.CurrentDeviceCode)
+                    if (registers[0] == Deviceinfo.CurrentDeviceCode)
                     {
                         System.Console.WriteLine("Find Device at" + addrstart.ToString());
                         DeviceAddr.Text = addrstart.ToString();
@@ -462,7 +462,7 @@ namespace STEP
                 try
                 {
                     UInt16 addr = addrstart;
-                    UInt16[] regString = ModbusCom.ReadHoldingRegisters(Deviceinfo.CurrentDeviceAddr, addrstart, num);
+                    UInt16[] registers = ModbusCom.ReadHoldingRegisters(Deviceinfo.CurrentDeviceAddr, addrstart, num);
                     int i = 0;
                     while (i < num)
                     {
@@ -477,18 +477,18 @@ namespace STEP
                                 {
                                     // A signed one-word value is widened through short, so 0xFFFF
                                     // becomes -1 instead of 65535.
-                                    MBValue[M.valueindex] = (short)(regString[i++]);
+                                    MBValue[M.valueindex] = (short)(registers[i++]);
                                 }
                                 else
                                 {
-                                    MBValue[M.valueindex] = regString[i++];
+                                    MBValue[M.valueindex] = registers[i++];
                                 }
                             }
                             else if (M.length == 2)
                             {
                                 // Two-word values are sent low word first. For example, registers
                                 // {0x5678, 0x1234} give 0x12345678.
-                                int tmp = (int)regString[i] | ((int)regString[i + 1] << 16);
+                                int tmp = (int)registers[i] | ((int)registers[i + 1] << 16);
                                 i += 2;
                                 MBValue[M.valueindex] = tmp;
                             }
@@ -499,7 +499,7 @@ namespace STEP
                                 long tmp = 0L;
                                 for (int k = 0; k < M.length; k++)
                                 {
-                                    tmp += ((long)regString[i] << (16 * k));
+                                    tmp += ((long)registers[i] << (16 * k));
                                     i++;
                                 }
                                 MBValue[M.valueindex] = (long)tmp;
@@ -1127,7 +1127,7 @@ namespace STEP
         private void ConnectButton_Click(object sender, EventArgs e)
         {
             byte addrstart;
-            UInt16[] regString;
+            UInt16[] registers;
             
             Cursor.Current = Cursors.WaitCursor;
             progressBar1.Value = 5;
@@ -1154,11 +1154,11 @@ namespace STEP
                 progressBar1.Value = 50;
                 try
                 {
-                    regString = ModbusCom.ReadHoldingRegisters(addrstart, 298, 1);
-                    if ((regString[0] == addrstart) || (addrstart == 255))
+                    registers = ModbusCom.ReadHoldingRegisters(addrstart, 298, 1);
+                    if ((registers[0] == addrstart) || (addrstart == 255))
                     {
-                        regString = ModbusCom.ReadHoldingRegisters(addrstart, 150, 1);
-                        if (regString[0] == Deviceinfo.CurrentDeviceCode)
+                        registers = ModbusCom.ReadHoldingRegisters(addrstart, 150, 1);
+                        if (registers[0] == Deviceinfo.CurrentDeviceCode)
                         {
                             Deviceinfo.CurrentDeviceAddr = addrstart;
 
