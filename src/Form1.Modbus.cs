@@ -52,8 +52,7 @@ namespace STEP
         /// </summary>
         private bool CommConect()
         {
-            string portname;
-            portname = SerialportNO.Text;
+            string portname = SerialportNO.Text;
             if (portname != null)
             {
 
@@ -488,7 +487,7 @@ namespace STEP
                             {
                                 // Two-word values are sent low word first. For example, registers
                                 // {0x5678, 0x1234} give 0x12345678.
-                                int tmp = (int)registers[i] | ((int)registers[i + 1] << 16);
+                                int tmp = registers[i] | (registers[i + 1] << 16);
                                 i += 2;
                                 MBValue[M.valueindex] = tmp;
                             }
@@ -502,7 +501,7 @@ namespace STEP
                                     tmp += ((long)registers[i] << (16 * k));
                                     i++;
                                 }
-                                MBValue[M.valueindex] = (long)tmp;
+                                MBValue[M.valueindex] = tmp;
                             }
                             addr = (UInt16)(addr + M.length);
                         }
@@ -615,7 +614,7 @@ namespace STEP
                     MessageBox.Show("请输入有效的数字！");
                     return;
                 }
-                MBValue[M.valueindex] = (long)value;
+                MBValue[M.valueindex] = value;
                 UInt16 length = M.length;
                 UInt16[] data = new UInt16[length];
                 if (length == 1)
@@ -637,7 +636,7 @@ namespace STEP
                 }
                 else
                 {
-                    long valueb = System.Convert.ToInt64(value);
+                    long valueb = value;
                     for (int i = 0; i < length; i++)
                     {
                         data[i] = (UInt16)(valueb & 0xffff);
@@ -869,7 +868,7 @@ namespace STEP
         /// </summary>
         public void DTConvert(DataGridView dataview, string[,]Arrays)
         {
-            int rows = (int)Arrays.GetLength(0);
+            int rows = Arrays.GetLength(0);
             int columns = dataview.ColumnCount;
             for (int i = 0; i < rows; i++)
             {
@@ -881,10 +880,8 @@ namespace STEP
                 UInt16 addr = System.Convert.ToUInt16(Arrays[i, 0]);
                 MBTable M = FindMValueByAddr(addr);
                 dataview.Rows[i].Cells[2].Value = M.Min.ToString() + Arrays[i, 2] + "～" + M.Max.ToString() + Arrays[i, 2];
-                long value = MBValue[M.valueindex];
-                dataview.Rows[i].Cells[3].Value = value.ToString();
-                value = MBDTValue[M.valueindex];
-                dataview.Rows[i].Cells[4].Value = value.ToString();
+                dataview.Rows[i].Cells[3].Value = MBValue[M.valueindex].ToString();
+                dataview.Rows[i].Cells[4].Value = MBDTValue[M.valueindex].ToString();
                 if (MBValue[M.valueindex] != MBDTValue[M.valueindex])
                 {
                     dataGridSetting[4, i].Style.BackColor = Color.Yellow;
@@ -940,7 +937,7 @@ namespace STEP
             {
                 // Input is parsed as an int. A parse failure or an out-of-range value restores the
                 // previous edit value instead of keeping the typed text.
-                value =  Convert.ToInt32(valuestr);
+                value = Convert.ToInt32(valuestr);
                 if ((value > M.Max) || (value < M.Min))
                 {
                     MessageBox.Show("参数范围：" + M.Min.ToString() + " ～ " + M.Max.ToString(), "请检查输入参数的范围！");
@@ -1064,7 +1061,7 @@ namespace STEP
                 {
                     com_status_Control = false;
                     Stop_TaskMR();
-                    Thread.Sleep(400);;
+                    Thread.Sleep(400);
                     ModbusCom.CommDisconnect();
                     MessageBox.Show("通信错误,请重新连接设备");
                     TabPage.SelectedIndex = 0;      //跳回首页
@@ -1244,7 +1241,7 @@ namespace STEP
         {
             com_status_Control = false;
             Stop_TaskMR();
-            System.Threading.Thread.Sleep(400);;
+            System.Threading.Thread.Sleep(400);
             ModbusCom.CommDisconnect();
         }
 
@@ -1280,7 +1277,7 @@ namespace STEP
             UInt16 addr = System.Convert.ToUInt16(controlbutton.Tag);
             try
             {
-                WriteSingleModbusData(System.Convert.ToUInt16(addr), 1);
+                WriteSingleModbusData(addr, 1);
             }
             catch (Exception ex)
             {
@@ -1294,7 +1291,7 @@ namespace STEP
             UInt16 addr = System.Convert.ToUInt16(controlbutton.Tag);
             try
             {
-                WriteSingleModbusData(System.Convert.ToUInt16(addr), 0);
+                WriteSingleModbusData(addr, 0);
             }
             catch (Exception ex)
             {

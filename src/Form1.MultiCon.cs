@@ -23,13 +23,11 @@ namespace STEP
             
             if (Common_Validate.IsNumberSign(te.Text))
             {
-                long value = 0;
+                long value = Convert.ToInt64(te.Text);
 
-                value = Convert.ToInt64(te.Text);
-
-                if ((value > (long)table.Max) || (value < (long)table.Min))
+                if ((value > table.Max) || (value < table.Min))
                 {
-                    MessageBox.Show(("参数范围：" + table.Min + " ～ " + table.Max), "请检查输入参数的范围！");
+                    MessageBox.Show("参数范围：" + table.Min + " ～ " + table.Max, "请检查输入参数的范围！");
                     // On rejection the text goes back to the last value held in MBValue. Setting
                     // Cancel keeps focus in the box.
                     te.Text = MBValue[table.valueindex].ToString();
@@ -102,7 +100,7 @@ namespace STEP
             }
             catch (Exception ex)
             {
-                Console.WriteLine((DateTime.Now.ToString() + " " + ex.Message));
+                Console.WriteLine(DateTime.Now.ToString() + " " + ex.Message);
                 ModbusErr = true;
                 return;
             }
@@ -225,17 +223,15 @@ namespace STEP
                             // and the high byte to column 4, so 0x0205 shows as 5 and 2. This
                             // matches the packing in buttonCheck_Click.
                             int hi = MultiControlData[index++];
-                            int low = (hi & 0xff);
-                            func2 = low.ToString();
-                            func3 = (((hi >> 8) & 0xff)).ToString();
+                            func2 = (hi & 0xff).ToString();
+                            func3 = ((hi >> 8) & 0xff).ToString();
                             break;
                         }
                     case 0x42:
                         func = "循环跳转";
                         // Only the low byte of the first operand is shown. The second operand is
                         // shown in full.
-                        int value42 = (MultiControlData[index++] & 0xff);
-                        func1 = value42.ToString();
+                        func1 = (MultiControlData[index++] & 0xff).ToString();
                         func2 = MultiControlData[index++].ToString();
                         break;
                     case 0x43://暂未启用
@@ -516,9 +512,9 @@ namespace STEP
                     // Running past the last row or column throws into the catch below.
                     for (int j = 0; j < (cols.Length - 1); j++)
                     {
-                        dgv.Rows[(cur_row_index + i)].Cells[(cur_col_index + j)].Value = cols[j + 1];
+                        dgv.Rows[cur_row_index + i].Cells[cur_col_index + j].Value = cols[j + 1];
                     }
-                    dgv.Rows[(cur_row_index + i)].Selected = true;
+                    dgv.Rows[cur_row_index + i].Selected = true;
                 }
             }
             catch (Exception exp)
@@ -568,7 +564,7 @@ namespace STEP
                 {
                     dgvInsert(dgv);
                 }
-                dgv.Rows[(current_row)].Selected = true;
+                dgv.Rows[current_row].Selected = true;
                 dgvPaste(dgv);
                 // Rows pushed past Multimaxcount are dropped, so the rows at the end of the grid
                 // are lost.
@@ -629,7 +625,7 @@ namespace STEP
                     MultiControlData[index++] = 0x01;
                     // The value is split low word first, the inverse of the decode in LoadMCData.
                     // -1 becomes 0xFFFF, 0xFFFF and 131073 becomes 0x0001, 0x0002.
-                    MultiControlData[index++] = (ushort)((value1) & 0xffff);
+                    MultiControlData[index++] = (ushort)(value1 & 0xffff);
                     MultiControlData[index++] = (ushort)((value1 >> 16) & 0xffff);
                 }
                 else if (func == "相对位置")
@@ -646,7 +642,7 @@ namespace STEP
                         value2 = 0;
                     }
                     MultiControlData[index++] = 0x02;
-                    MultiControlData[index++] = (ushort)((value2) & 0xffff);
+                    MultiControlData[index++] = (ushort)(value2 & 0xffff);
                     MultiControlData[index++] = (ushort)((value2 >> 16) & 0xffff);
                 }
                 else if (func == "定速运行")
@@ -658,7 +654,7 @@ namespace STEP
                         value3 = Convert.ToInt16(str3);
                         // Math.Abs(short.MinValue) throws OverflowException. That throw lands in
                         // the catch below, so -32768 is reported like any other bad input.
-                        if ((Math.Abs(value3) > 5000))
+                        if (Math.Abs(value3) > 5000)
                         {
                             err = 1;
                         }
@@ -695,7 +691,7 @@ namespace STEP
                         value5 = 0;
                     }
                     MultiControlData[index++] = 0x08;
-                    MultiControlData[index++] = (ushort)((value5) & 0xffff);
+                    MultiControlData[index++] = (ushort)(value5 & 0xffff);
                     MultiControlData[index++] = (ushort)((value5 >> 16) & 0xffff);
                 }
                 else if (func == "返回原点")
@@ -739,7 +735,7 @@ namespace STEP
                         value7 = 0;
                     }
                     MultiControlData[index++] = 0x33;
-                    MultiControlData[index++] = (ushort)value7;
+                    MultiControlData[index++] = value7;
                 }
                 else if (func == "设置停止速度")
                 {
@@ -759,7 +755,7 @@ namespace STEP
                         value8 = 0;
                     }
                     MultiControlData[index++] = 0x34;
-                    MultiControlData[index++] = (ushort)value8;
+                    MultiControlData[index++] = value8;
                 }
                 else if (func == "设置位置速度")
                 {
@@ -779,7 +775,7 @@ namespace STEP
                         value9 = 0;
                     }
                     MultiControlData[index++] = 0x35;
-                    MultiControlData[index++] = (ushort)value9;
+                    MultiControlData[index++] = value9;
                 }
                 else if (func == "回原点速度")
                 {
@@ -799,7 +795,7 @@ namespace STEP
                         value10 = 0;
                     }
                     MultiControlData[index++] = 0x38;
-                    MultiControlData[index++] = (ushort)value10;
+                    MultiControlData[index++] = value10;
                 }
                 else if (func == "原点接近速度")
                 {
@@ -819,7 +815,7 @@ namespace STEP
                         value11 = 0;
                     }
                     MultiControlData[index++] = 0x39;
-                    MultiControlData[index++] = (ushort)value11;
+                    MultiControlData[index++] = value11;
                 }
                 else if (func == "原点偏移量")
                 {
@@ -835,7 +831,7 @@ namespace STEP
                         value12 = 0;
                     }
                     MultiControlData[index++] = 0x3b;
-                    MultiControlData[index++] = (ushort)((value12) & 0xffff);
+                    MultiControlData[index++] = (ushort)(value12 & 0xffff);
                     MultiControlData[index++] = (ushort)((value12 >> 16) & 0xffff);
                 }
                 else if (func == "设置加速度")
@@ -857,7 +853,7 @@ namespace STEP
                         value13 = 0;
                     }
                     MultiControlData[index++] = 0x3d;
-                    MultiControlData[index++] = (ushort)value13;
+                    MultiControlData[index++] = value13;
                 }
                 else if (func == "设置减速度")
                 {
@@ -877,7 +873,7 @@ namespace STEP
                         value14 = 0;
                     }
                     MultiControlData[index++] = 0x3e;
-                    MultiControlData[index++] = (ushort)value14;
+                    MultiControlData[index++] = value14;
                 }
                 else if (func == "到位脉冲宽度")
                 {
@@ -893,7 +889,7 @@ namespace STEP
                         value15 = 0;
                     }
                     MultiControlData[index++] = 0x40;
-                    MultiControlData[index++] = (ushort)((value15) & 0xffff);
+                    MultiControlData[index++] = (ushort)(value15 & 0xffff);
                     MultiControlData[index++] = (ushort)((value15 >> 16) & 0xffff);
                 }
                 else if (func == "延时跳转")
@@ -909,7 +905,7 @@ namespace STEP
                         value16 = Convert.ToUInt16(str16);
                         value17 = Convert.ToUInt16(str17);
                         // Column 3 must be at most 64. Column 4 is not range-checked.
-                        if ((value17 > 64))
+                        if (value17 > 64)
                         {
                             err = 1;
                         }
@@ -918,15 +914,14 @@ namespace STEP
                     catch
                     {
                         err = 1;
-                        int value19 = 0; value18 = (ushort)value19; value17 = (ushort)value19; value16 = (ushort)value19;;
+                        value18 = 0; value17 = 0; value16 = 0;
                     }
                     MultiControlData[index++] = 0x41;
                     MultiControlData[index++] = value16;
                     // Both values are packed into one word: column 4 goes in the high byte and
                     // column 3 in the low byte. Columns 3 = 5 and 4 = 2 give 0x0205. Only the low
                     // 8 bits of each are kept, which mirrors the unpacking in LoadMCData.
-                    int value20 = (((value18 & 0xff) << 8) | (value17 & 0xff));;
-                    MultiControlData[index++] = (ushort)(value20 & 0xffff);
+                    MultiControlData[index++] = (ushort)(((value18 & 0xff) << 8) | (value17 & 0xff));
                 }
                 else if (func == "循环跳转")
                 {
@@ -938,7 +933,7 @@ namespace STEP
                     {
                         value21 = Convert.ToUInt16(str21);
                         // The first parameter must be at most 64.
-                        if ((value21 > 64))
+                        if (value21 > 64)
                         {
                             err = 1;
                         }
@@ -947,7 +942,7 @@ namespace STEP
                     catch
                     {
                         err = 1;
-                        int value23 = 0; value22 = (ushort)value23; value21 = (ushort)value23;
+                        value22 = 0; value21 = 0;
                     }
                     MultiControlData[index++] = 0x42;
                     MultiControlData[index++] = value21;
@@ -967,7 +962,7 @@ namespace STEP
                         value24 = 0;
                     }
                     MultiControlData[index++] = 0x44;
-                    MultiControlData[index++] = (ushort)((value24) & 0xffff);
+                    MultiControlData[index++] = (ushort)(value24 & 0xffff);
                     MultiControlData[index++] = (ushort)((value24 >> 16) & 0xffff);
                 }
                 else if (func == "段落结束")
@@ -1013,8 +1008,7 @@ namespace STEP
                 }
                 catch (Exception ex)
                 {
-                    DateTime now = DateTime.Now;
-                    Console.WriteLine((now.ToString() + " " + ex.Message));
+                    Console.WriteLine(DateTime.Now.ToString() + " " + ex.Message);
                     ModbusErr = true;
                 }
                 y += x;
@@ -1030,7 +1024,7 @@ namespace STEP
             }
             catch (Exception ex)
             {
-                Console.WriteLine((DateTime.Now.ToString() + " " + ex.Message));
+                Console.WriteLine(DateTime.Now.ToString() + " " + ex.Message);
                 ModbusErr = true;
             }
             Cursor.Current = Cursors.Default;
@@ -1110,8 +1104,6 @@ namespace STEP
                         MCdataView.Rows.Clear();
                         LoadMCData(0);
                         
-                        int index = 0;
-                        int offset = 0;
                         for (int row = 0; row < num_rows; row++)
                         {
                             string[] cols = rows[row].Split('\t');
@@ -1148,11 +1140,11 @@ namespace STEP
                             {
                                 if (cols[col] == null)
                                 {
-                                    MCdataView.Rows[(index + row)].Cells[(offset + col)].Value = "";
+                                    MCdataView.Rows[row].Cells[col].Value = "";
                                 }
                                 else
                                 {
-                                    MCdataView.Rows[(index + row)].Cells[(offset + col)].Value = cols[col];
+                                    MCdataView.Rows[row].Cells[col].Value = cols[col];
                                 }
                             }
                         }
@@ -1167,7 +1159,7 @@ namespace STEP
             catch (Exception ex)
             {
                 Cursor.Current = Cursors.Default;
-                Console.WriteLine((DateTime.Now.ToString() + " " + ex.Message));
+                Console.WriteLine(DateTime.Now.ToString() + " " + ex.Message);
                 MessageBox.Show("数据导入失败！");
             }
         }
@@ -1181,7 +1173,7 @@ namespace STEP
             file.RestoreDirectory = true;
             if (file.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                string str = file.FileName.ToString();
+                string str = file.FileName;
                 try
                 {
                     fstream = new FileStream(str, FileMode.Create);
@@ -1242,7 +1234,7 @@ namespace STEP
             }
             catch (Exception ex)
             {
-                Console.WriteLine((DateTime.Now.ToString() + " " + ex.Message));
+                Console.WriteLine(DateTime.Now.ToString() + " " + ex.Message);
             }
         }
 
@@ -1258,7 +1250,7 @@ namespace STEP
             }
             catch (Exception ex)
             {
-                Console.WriteLine((DateTime.Now.ToString() + " " + ex.Message));
+                Console.WriteLine(DateTime.Now.ToString() + " " + ex.Message);
             }
         }
     }

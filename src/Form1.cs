@@ -146,7 +146,7 @@ namespace STEP
             {
                 //construct path for the image which needs to be loaded
 
-                string pathforimage = Application.StartupPath.ToString();
+                string pathforimage = Application.StartupPath;
                 string logoPath = pathforimage + @"/LOGO.png";               
                 string iconPath = pathforimage + @"/ICON.ico";
 
