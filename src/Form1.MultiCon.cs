@@ -222,9 +222,9 @@ namespace STEP
                             // The second operand packs two bytes. The low byte goes to column 3
                             // and the high byte to column 4, so 0x0205 shows as 5 and 2. This
                             // matches the packing in buttonCheck_Click.
-                            int hi = MultiControlData[index++];
-                            func2 = (hi & 0xff).ToString();
-                            func3 = ((hi >> 8) & 0xff).ToString();
+                            int packed = MultiControlData[index++];
+                            func2 = (packed & 0xff).ToString();
+                            func3 = ((packed >> 8) & 0xff).ToString();
                             break;
                         }
                     case 0x42:
